@@ -49,3 +49,5 @@ public class CraneOperator : MonoBehaviour {
 		Rope.SetActive (false);
 	}
 }
+
+public enum RevAxis { X, Y, Z }

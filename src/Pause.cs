@@ -39,7 +39,7 @@ public class Pause : MonoBehaviour {
         CheckPointController.Reset();
         Time.timeScale = 1;
         UIManager.Instance.HideAll();
-        // Scene names must follow "Level" + number, e.g. "Level3".
-        SceneManager.LoadScene("Level"+GameManager.selectedlevel);
+        // Scene names follow "Level " + number, e.g. "Level 3".
+        SceneManager.LoadScene("Level "+GameManager.selectedlevel);
     }
 }

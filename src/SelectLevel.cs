@@ -124,7 +124,7 @@ public class SelectLevel : MonoBehaviour {
     }
     void LoadLevel()
     {
-        SceneManager.LoadScene("Level" + GameManager.selectedlevel);
+        SceneManager.LoadScene("Level " + GameManager.selectedlevel);
     }
 
     public void OnVidClick(int no)

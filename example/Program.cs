@@ -1,5 +1,5 @@
 // The start: loads "Menu", then turns each line typed on standard input into what the host would
-// deliver (see README), runs at least one frame and prints the scene, its open pages and the coins.
+// deliver (see README), runs at least one frame and prints the scene, its open pages, the coins and the volume.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -31,7 +31,7 @@ while ((line = Console.ReadLine ()) != null) {
 static void Status () {
 	var ui = UIManager.Instance;
 	var pages = ui ? typeof (UIManager).GetFields ().Where (f => f.GetValue (ui) is GameObject g && g.activeSelf).Select (f => f.Name) : Enumerable.Empty<string> ();
-	Console.WriteLine ("> scene " + SceneManager.GetActiveScene ().name + " | pages " + string.Join (",", pages) + " | coins " + GameManager.SavedCoins);
+	Console.WriteLine ("> scene " + SceneManager.GetActiveScene ().name + " | pages " + string.Join (",", pages) + " | coins " + GameManager.SavedCoins + " | volume " + AudioListener.volume);
 }
 
 static void Show (string name) {

@@ -78,6 +78,7 @@ public static class Scenes {
 	static void BuildMenu () {
 		var ui = Pages (UIManager.DefaultPage.showMenu);
 		Fill (ui.Menu.AddComponent<Menu> (), ui.Menu);
+		Fill (ui.Setting.AddComponent<Setting> (), ui.Setting);
 
 		var levels = ui.LevelSelection.AddComponent<SelectLevel> ();
 		levels.LRoot = levels.icns = Make ("LRoot", ui.LevelSelection);

@@ -43,8 +43,8 @@ public class Complete : MonoBehaviour {
 			RPlayer.Instance.PlayClip3 ();
 		}
 
-		// 27 is the last level. From there, nothing is unlocked and the next button is hidden.
-		if (GameManager.selectedlevel < 27) {
+		// 25 is the last level. From there, nothing is unlocked and the next button is hidden.
+		if (GameManager.selectedlevel < 25) {
 			GameManager.selectedlevel++;
 			advanced = true;
 			SetUnlockLevel (GameManager.selectedlevel);
@@ -58,6 +58,10 @@ public class Complete : MonoBehaviour {
 
 	}
 		
+	void ShowAd(){
+		AdMobManager._AdMobInstance.showInterstitial();
+	}
+
 	public void updateCoinsNew(){
 		_displaycoins.text = GameManager.SavedCoins.ToString ();
 	}

@@ -53,8 +53,8 @@ public class Fail : MonoBehaviour {
 			RPlayer.Instance.PlayClip2 ();
 		}   
         
-        // RunTimer decrements before it displays, so the countdown shows 19 down to 0.
-        closetime = 20;
+        // RunTimer decrements before it displays, so the countdown shows 04 down to 00.
+        closetime = 5;
 
 		Invoke ("RunTimer",1);
 		Invoke ("ShowAd",1);
@@ -66,6 +66,10 @@ public class Fail : MonoBehaviour {
 		} else {
 			watchVideoBtn.gameObject.SetActive (true);
 		}
+	}
+
+	void ShowAd(){
+		AdMobManager._AdMobInstance.showInterstitial();
 	}
 
 	public void updateCoinsNew(){

@@ -19,9 +19,8 @@ public class Help : MonoBehaviour {
 
 	IEnumerator FadeIn(){
 		Color col = helpimg.color;
-		// Alpha rises 0.01 every 0.1 s, reaching only about 0.2 before the level loads roughly two
-		// seconds in.
-		for (float ft = 0f; ft <= 10f; ft+=0.01f) {
+		// Alpha rises 0.1 every 0.1 s, reaching 1 as CloseImg starts the fade-out.
+		for (float ft = 0f; ft <= 1f; ft+=0.1f) {
 			col.a = ft;
 			helpimg.color = col;
 			yield return new WaitForSeconds (.1f);
@@ -29,7 +28,10 @@ public class Help : MonoBehaviour {
 	}
 
 	IEnumerator FadeOut(){
+		Color col = helpimg.color;
 		for (float ft = 1f; ft > 0f; ft-=0.05f) {
+			col.a = ft;
+			helpimg.color = col;
 			yield return new WaitForSeconds (.05f);
 		}
 		// Marks help as seen before loading the selected level.

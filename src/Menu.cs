@@ -99,8 +99,7 @@ public class Menu : MonoBehaviour {
         RPlayer.Instance.PlayClip1 ();
     }
     /// <summary>
-    /// The button names are reversed: On_Click mutes and Off_Click unmutes. Setting.cs does the
-    /// opposite.
+    /// OnBtn shows while the sound is on, so On_Click mutes and Off_Click unmutes, as in Setting.cs.
     /// </summary>
     public void On_Click()
     {

@@ -81,12 +81,10 @@ public class RPlayer : MonoBehaviour {
 	{
 		musicsource.Stop ();
 	}
-	/// <summary>
-	/// Only assigns the clip; nothing here starts playback.
-	/// </summary>
 	public void PlayClip1()
 	{
 		clip1source.clip = ParallelClip1;
+		clip1source.Play ();
 	}
 	public void StopClip1()
 	{

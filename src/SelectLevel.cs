@@ -124,7 +124,11 @@ public class SelectLevel : MonoBehaviour {
     }
     void LoadLevel()
     {
-        SceneManager.LoadScene("Level " + GameManager.selectedlevel);
+        // The help scene comes first until Help marks it seen.
+        if (!PlayerPrefs.HasKey("bmxracerhelpkey"))
+            SceneManager.LoadScene("Help");
+        else
+            SceneManager.LoadScene("Level " + GameManager.selectedlevel);
     }
 
     public void OnVidClick(int no)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 /// <summary>
-/// The button names are the reverse of Menu's: On_Click unmutes and Off_Click mutes.
+/// As on Menu: On_Click mutes and Off_Click unmutes.
 /// </summary>
 public class Setting : MonoBehaviour {
     public GameObject OnBtn, OffBtn;
@@ -22,13 +22,13 @@ public class Setting : MonoBehaviour {
     public void On_Click()
     {
         OffBtn.SetActive(true); OnBtn.SetActive(false);
-        AudioListener.volume = 1;
+        AudioListener.volume = 0;
 
     }
     public void Off_Click()
     {
         OffBtn.SetActive(false); OnBtn.SetActive(true);
-        AudioListener.volume = 0;
+        AudioListener.volume = 1;
     }
 
     public void OnBackClick()

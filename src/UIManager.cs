@@ -10,7 +10,7 @@ public class UIManager : MonoBehaviour
     { showMenu, showSetting, showLevels, showUpgrade, showFail, showComplete,None, Shop }
     public static UIManager Instance;
 
-    public GameObject Menu, LevelSelection, Upgrade, Pause, Fail, Complete, Loading,ShopUI;
+    public GameObject Menu, LevelSelection, Upgrade, Pause, Fail, Complete, Loading,ShopUI, Setting;
     [Header("Default Show Page")]
     public DefaultPage showingpage;
     /// <summary>
@@ -72,7 +72,7 @@ public class UIManager : MonoBehaviour
     {
         Menu.SetActive(false); Upgrade.SetActive(false); LevelSelection.SetActive(false);
         Pause.SetActive(false); Fail.SetActive(false); Loading.SetActive(false); Complete.SetActive(false);
-        ShopUI.SetActive(false);
+        ShopUI.SetActive(false); Setting.SetActive(false);
         // Consumes the external request so it applies to a single scene load.
         Externalload = DefaultPage.None;
         // Every page switch stops music; pages that want music restart it afterwards.
@@ -92,7 +92,7 @@ public class UIManager : MonoBehaviour
         }
     }
     public void ShowSettings()
-    {  HideAll(); }
+    {  HideAll(); Setting.SetActive(true); }
 
     public void ShowShop()
     {

@@ -37,6 +37,23 @@ public abstract class Play {
 		return output.ToString ();
 	}
 
+	protected static void Click (string name, string method, object arg = null) {
+		Scenes.Click (name, method, arg);
+		Host.Run (Host.Step);
+	}
+
+	protected static void Enter (string name) {
+		Scenes.Enter (name);
+		Host.Run (Host.Step);
+	}
+
+	protected static void Wait (float seconds) { Host.Run (seconds); }
+
+	protected static void Level (int n) {
+		GameManager.selectedlevel = n;
+		Load ("Level " + n);
+	}
+
 	protected static string Scene { get { return SceneManager.GetActiveScene ().name; } }
 	protected static GameObject Get (string name) { return Scenes.Any (name); }
 	protected static bool Shown (string name) { return Get (name).activeInHierarchy; }

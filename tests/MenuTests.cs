@@ -11,6 +11,96 @@ public class MenuTests : Play {
 		Assert.Contains ("sound: music", printed);
 		Assert.Equal (10, GameManager.SavedCoins);
 		Assert.Equal ("1110000000000000000000000", PlayerPrefs.GetString ("BMXRACERLEVELLOCKS"));
+		Assert.Equal ("false", PlayerPrefs.GetString (StoreManager.freeResumesPurchased));
+	}
+
+	[Fact]
+	public void SaveMigrationRunsOnceAndKeepsWhatIsThere () {
+		PlayerPrefs.SetString ("VideosUnlocks", "bcdefghijklmnopqrstu");
+		PlayerPrefs.SetString ("BMXRACERLEVELLOCKS", "11000000000000000000");
+		PlayerPrefs.SetString (StoreManager.freeResumesPurchased, "true");
+		Load ("Menu");
+		Assert.Equal ("bcdefghijklmnopqrstuvvvvv", PlayerPrefs.GetString ("VideosUnlocks"));
+		Assert.Equal ("true", PlayerPrefs.GetString (StoreManager.freeResumesPurchased));
+		PlayerPrefs.SetString ("BMXRACERLEVELLOCKS", "11000000000000000000");
+		Load ("Menu");
+		Assert.Equal ("11000000000000000000", PlayerPrefs.GetString ("BMXRACERLEVELLOCKS"));
+
+		PlayerPrefs.DeleteAll ();
+		PlayerPrefs.SetString ("BMXRACERLEVELLOCKS", "1100000000000000000000001");
+		Load ("Menu");
+		Assert.Equal ("1100000000000000000000001", PlayerPrefs.GetString ("BMXRACERLEVELLOCKS"));
+	}
+
+	[Fact]
+	public void MenuSoundButtonsMuteAndUnmute () {
+		Load ("Menu");
+		Click ("Menu", "On_Click");
+		Assert.Equal (0, AudioListener.volume);
+		Assert.True (Shown ("Menu/OffBtn"));
+		Assert.False (Shown ("Menu/OnBtn"));
+		Click ("Menu", "Off_Click");
+		Assert.Equal (1, AudioListener.volume);
+		Assert.True (Shown ("Menu/OnBtn"));
+		Assert.False (Shown ("Menu/OffBtn"));
+	}
+
+	[Fact]
+	public void ShopReturnsToThePageItCameFrom () {
+		Load ("Menu");
+		Click ("Menu", "OnShopClick");
+		Assert.True (Shown ("ShopUI"));
+		Assert.False (Shown ("Menu"));
+		Click ("ShopUI", "OnBackClick");
+		Assert.True (Shown ("Menu"));
+		Click ("Menu", "OnPlayClick");
+		Wait (1);
+		Click ("LevelSelection", "OnCoinsClick");
+		Assert.True (Shown ("ShopUI"));
+		Click ("ShopUI", "OnBackClick");
+		Assert.True (Shown ("LevelSelection"));
+		Assert.False (Shown ("ShopUI"));
+	}
+
+	[Fact]
+	public void SoldOutPacksTurnOffOnlyTheirOwn () {
+		string all = "1111111111111111111111111", some = "1100000000000000000000000";
+		foreach (var (bikes, levels, bikeOn, levelOn, bothOn) in new[] {
+			("11111", some, false, true, true), ("11000", all, true, false, true), ("11111", all, false, false, false) }) {
+			PlayerPrefs.SetString ("BMXBIKEUNLOCKERSKEY", bikes);
+			PlayerPrefs.SetString ("BMXRACERLEVELLOCKS", levels);
+			Load ("Menu");
+			Click ("Menu", "OnShopClick");
+			Assert.Equal (bikeOn, Get ("icn2").GetComponent<Button> ().interactable);
+			Assert.Equal (levelOn, Get ("icn3").GetComponent<Button> ().interactable);
+			Assert.Equal (bothOn, Get ("icn4").GetComponent<Button> ().interactable);
+		}
+	}
+
+	[Fact]
+	public void VideoUnlockCountsOncePerLevelClickAndStopsAtA () {
+		PlayerPrefs.SetString ("VideosUnlocks", "acdefghijklmnopqrstuvvvvv");
+		Load ("Menu");
+		Click ("Menu", "OnPlayClick");
+		Wait (1);
+		Click ("AdMobManager", "showRewardVideo");
+		Assert.Equal ("acdefghijklmnopqrstuvvvvv", PlayerPrefs.GetString ("VideosUnlocks"));
+		Click ("LevelSelection", "OnVidClick", 2);
+		Click ("AdMobManager", "showRewardVideo");
+		Click ("AdMobManager", "showRewardVideo");
+		Assert.Equal ("abdefghijklmnopqrstuvvvvv", PlayerPrefs.GetString ("VideosUnlocks"));
+		Click ("LevelSelection", "OnVidClick", 1);
+		Click ("AdMobManager", "showRewardVideo");
+		Assert.Equal ("abdefghijklmnopqrstuvvvvv", PlayerPrefs.GetString ("VideosUnlocks"));
+	}
+
+	[Fact]
+	public void EscapeShowsThePromoOnlyOnTheMenu () {
+		Load ("Menu");
+		Assert.Contains ("Ad: promo shown", Printed (() => { Host.Press (KeyCode.Escape); Wait (Host.Step); }));
+		Click ("Menu", "OnPlayClick");
+		Wait (1);
+		Assert.DoesNotContain ("promo", Printed (() => { Host.Press (KeyCode.Escape); Wait (Host.Step); }));
 	}
 
 	[Fact]

@@ -19,7 +19,7 @@ public class Help : MonoBehaviour {
 
 	IEnumerator FadeIn(){
 		Color col = helpimg.color;
-		// Alpha rises 0.1 every 0.1 s, reaching 1 as CloseImg starts the fade-out.
+		// Alpha rises 0.1 every 0.1 s, near 1 when CloseImg starts the fade-out a second in.
 		for (float ft = 0f; ft <= 1f; ft+=0.1f) {
 			col.a = ft;
 			helpimg.color = col;

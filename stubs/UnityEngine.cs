@@ -152,7 +152,6 @@ namespace UnityEngine {
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public T GetComponent<T> () where T : class { return gameObject.GetComponent<T> (); }
 	}
 
 	public class MonoBehaviour : Component {

@@ -35,14 +35,18 @@ public class MenuTests : Play {
 	[Fact]
 	public void MenuSoundButtonsMuteAndUnmute () {
 		Load ("Menu");
-		Click ("Menu", "On_Click");
+		SoundButtonsMuteAndUnmute ("Menu");
+	}
+
+	static void SoundButtonsMuteAndUnmute (string page) {
+		Click (page, "On_Click");
 		Assert.Equal (0, AudioListener.volume);
-		Assert.True (Shown ("Menu/OffBtn"));
-		Assert.False (Shown ("Menu/OnBtn"));
-		Click ("Menu", "Off_Click");
+		Assert.True (Shown (page + "/OffBtn"));
+		Assert.False (Shown (page + "/OnBtn"));
+		Click (page, "Off_Click");
 		Assert.Equal (1, AudioListener.volume);
-		Assert.True (Shown ("Menu/OnBtn"));
-		Assert.False (Shown ("Menu/OffBtn"));
+		Assert.True (Shown (page + "/OnBtn"));
+		Assert.False (Shown (page + "/OffBtn"));
 	}
 
 	[Fact]
@@ -109,13 +113,7 @@ public class MenuTests : Play {
 		Click ("Menu", "OnSettingClick");
 		Assert.True (Shown ("Setting"));
 		Assert.False (Shown ("Menu"));
-		Click ("Setting", "On_Click");
-		Assert.Equal (0, AudioListener.volume);
-		Assert.True (Shown ("Setting/OffBtn"));
-		Assert.False (Shown ("Setting/OnBtn"));
-		Click ("Setting", "Off_Click");
-		Assert.Equal (1, AudioListener.volume);
-		Assert.True (Shown ("Setting/OnBtn"));
+		SoundButtonsMuteAndUnmute ("Setting");
 		Click ("Setting", "OnBackClick");
 		Assert.True (Shown ("Menu"));
 		Assert.False (Shown ("Setting"));

@@ -51,7 +51,7 @@ public class Shop : MonoBehaviour {
 			RPlayer.Instance.PlayClip1 ();
 		}
         gameObject.SetActive(false);
-        // Requires PrevPage to have been set by the caller that opened the shop, or this throws.
+        // PrevPage is set by the caller that opened the shop; a shop shown on load returns to the Menu.
         UIManager.Instance.PrevPage.SetActive(true);
     }
 

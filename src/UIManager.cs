@@ -61,6 +61,7 @@ public class UIManager : MonoBehaviour
         if (showingpage == DefaultPage.Shop)
         {
             ShowShop();
+            PrevPage = Menu;
         }
 
 

@@ -64,6 +64,11 @@ public class MenuTests : Play {
 		Click ("ShopUI", "OnBackClick");
 		Assert.True (Shown ("LevelSelection"));
 		Assert.False (Shown ("ShopUI"));
+
+		UIManager.Externalload = UIManager.DefaultPage.Shop;
+		Load ("Menu");
+		Click ("ShopUI", "OnBackClick");
+		Assert.True (Shown ("Menu"));
 	}
 
 	[Fact]

@@ -103,7 +103,6 @@ public class Complete : MonoBehaviour {
 				lckstr +=locks[i];
 			}
 		}
-		locks = lckstr;
-		PlayerPrefs.SetString (LOCKKEY, locks);
+		PlayerPrefs.SetString (LOCKKEY, lckstr);
 	}
 }

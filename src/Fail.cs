@@ -61,10 +61,10 @@ public class Fail : MonoBehaviour {
 
 		// if purchase free resume clicked
 		if (PlayerPrefs.GetString (StoreManager.freeResumesPurchased)=="true"){
-			watchVideoBtn.gameObject.SetActive (false);
+			watchVideoBtn.SetActive (false);
 
 		} else {
-			watchVideoBtn.gameObject.SetActive (true);
+			watchVideoBtn.SetActive (true);
 		}
 	}
 

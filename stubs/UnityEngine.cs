@@ -104,7 +104,6 @@ namespace UnityEngine {
 		bool self = true;
 		public string tag = "Untagged";
 		public Transform transform { get; }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return self; } }
 		public bool activeInHierarchy { get { return self && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 

@@ -113,7 +113,7 @@ public class Fail : MonoBehaviour {
 			"easeType",iTween.EaseType.easeInOutBack, "islocal",true));
 		
 		_displaycoins.text = GameManager.SavedCoins.ToString ();
-		if (GirlGameConfigs.mee) {
+		if (GirlGameConfigs.ShowLFAd) {
 			Invoke ("ShowAd", GirlGameConfigs.LFDelay);
 		}
 

@@ -1,8 +1,8 @@
 /// <summary>
-/// Ad timings that Complete and Fail read.
+/// Ad settings that Complete and Fail read.
 /// </summary>
 public static class GirlGameConfigs {
 	public static float LCDelay = 1f;
 	public static float LFDelay = 1f;
-	public static bool mee = true;
+	public static bool ShowLFAd = true;
 }

@@ -8,14 +8,14 @@ public class Menu : MonoBehaviour {
 	void Start () {
         // The level lock string holds one character per level, with '1' meaning unlocked; the
         // default unlocks only level 1 of 25.
-        string bikeslocksalgokey = "BMXRACERLEVELLOCKS";
+        string levellockskey = "BMXRACERLEVELLOCKS";
         #region BIKES Unlocks
         // This key records that the upgrade has run, so stored strings are extended only once.
         if (!PlayerPrefs.HasKey("bmxracerbikelevel__25"))
         {
 
 
-            string val = PlayerPrefs.GetString(bikeslocksalgokey, "1000000000000000000000000");
+            string val = PlayerPrefs.GetString(levellockskey, "1000000000000000000000000");
 
             // Strings of 20 or fewer characters get five '0' entries appended, e.g. 20 -> 25
             // levels, with the new levels locked.
@@ -27,7 +27,7 @@ public class Menu : MonoBehaviour {
                     restring += val[i];
                 }
                 restring += "00000";
-                PlayerPrefs.SetString(bikeslocksalgokey, restring);
+                PlayerPrefs.SetString(levellockskey, restring);
                 PlayerPrefs.SetString("bmxracerbikelevel__25", "IncSuc");
             }
 

@@ -38,8 +38,8 @@ namespace UnityEngine {
 		static void Frame () {
 			Time.deltaTime = Step * Time.timeScale;
 			now += Time.deltaTime;
-			foreach (var mb in Live ().Where (m => !m.started)) { mb.started = true; mb.Call ("Start"); }
-			foreach (var mb in Live ().Where (m => m.started)) mb.Call ("Update");
+			foreach (var mb in Live ().Where (m => !m.startCalled)) { mb.startCalled = true; mb.Call ("Start"); }
+			foreach (var mb in Live ().Where (m => m.startCalled)) mb.Call ("Update");
 			foreach (var i in invokes.Where (i => i.due <= now + 1e-6).ToList ())
 				if (invokes.Remove (i) && i.mb && !i.mb.Call (i.method))
 					Debug.Log ("Trying to Invoke method: " + i.mb.GetType ().Name + "." + i.method + " couldn't be called.");
@@ -154,7 +154,7 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Component {
-		internal bool awoken, live, started;
+		internal bool awoken, live, startCalled;
 
 		internal void Toggle (bool on) {
 			if (on == live || destroyed) return;
